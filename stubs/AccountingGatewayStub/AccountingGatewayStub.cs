@@ -100,8 +100,9 @@ namespace GALREVAN.AccountingGateway.Stub
             if (string.IsNullOrEmpty(key))
                 return (400, $"The {kind} has no {keyName}", null);
 
-            if (!_records.TryGetValue(applicationId + " " + kind, out var records))
-                _records[applicationId + " " + kind] = records = new Dictionary<string, JObject>();
+            var store = applicationId + " " + kind;
+            if (!_records.TryGetValue(store, out var records))
+                _records[store] = records = new Dictionary<string, JObject>();
             if (action == "create" && records.ContainsKey(key))
                 return (409, $"The {kind} '{key}' exists already", null);
             if (action != "create" && !records.ContainsKey(key))
