@@ -185,6 +185,10 @@ namespace GALREVAN.AccountingGateway.Client.Tests
             Assert.Equal(200, (await client.CreateItem(_applicationId, new ItemResquestModel { Code = "PEN", Name = "Pen" })).Code);
             Assert.Equal(404, (await client.DeleteItem(otherApplicationId, new DeleteItemResquestModel { Code = "PEN" })).Code);
             Assert.Equal(200, (await client.DeleteItem(_applicationId, new DeleteItemResquestModel { Code = "PEN" })).Code);
+
+            var lines = Enumerable.Repeat(Lines()[0], 1000).ToList();
+            var sent = await Task.WhenAll(Enumerable.Range(0, 100).Select(i => Task.Run(() => client.CreateSaleOrder(i % 2 == 0 ? _applicationId : otherApplicationId, new SaleOrderResquestModel { RefNo = "SO" + i / 2, Details = lines }))));
+            Assert.All(sent, reply => Assert.Equal(200, reply.Code));
         }
     }
 }

@@ -7,6 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.Net.Http;
 using System.Text;
+using System.Threading;
 using System.Threading.Tasks;
 
 namespace GALREVAN.AccountingGateway.Client
@@ -23,7 +24,21 @@ namespace GALREVAN.AccountingGateway.Client
         private readonly AccoutingGatewayServiceSettings _settings;
 
         /// <summary>
-        /// The same settings object goes to the base class, which owns Client, and is kept here for
+        /// The one handler, and so the one connection pool, that every call of this instance sends
+        /// through.
+        /// </summary>
+        private readonly HttpMessageHandler _handler = new HttpClientHandler();
+
+        /// <summary>
+        /// The HttpClient of the call in progress, which BuildHttpClient gives each call, so calls
+        /// that run at the same time on this instance never share headers.
+        /// </summary>
+        private readonly AsyncLocal<HttpClient> _client = new AsyncLocal<HttpClient>();
+
+        private new HttpClient Client => _client.Value;
+
+        /// <summary>
+        /// The same settings object goes to the base class, and is kept here for
         /// building URIs and headers.
         /// </summary>
         public AccountingGatewayClient(AccoutingGatewayServiceSettings fileManagementServiceSettings) : base(fileManagementServiceSettings)
@@ -38,8 +53,8 @@ namespace GALREVAN.AccountingGateway.Client
             // slash or the path gets a double slash.
             var uri = new Uri(_settings.ServiceBaseUrl + "/v1/accounting/create-saleorder");
 
-            // The headers must be set before the request is sent, because they live on the shared
-            // Client rather than on this one request.
+            // The headers must be set before the request is sent, because they live on this call's
+            // Client rather than on the request.
             BuildHttpClient(applicationId, _settings);
 
             var content = new StringContent(JsonConvert.SerializeObject(model), Encoding.UTF8, "application/json");
@@ -312,13 +327,11 @@ namespace GALREVAN.AccountingGateway.Client
 
         #region Class build Http Client for API
         /// <summary>
-        /// Remove before Add is needed: DefaultRequestHeaders allows repeated values, so without it
-        /// every call would add another X-ApplicationId and Authorization value.
+        /// Gives this call its own Client over the instance's handler, with this call's headers.
         /// </summary>
         private void BuildHttpClient(Guid applicationId, AccoutingGatewayServiceSettings settings)
         {
-            // These headers sit on the shared Client. If two calls with different application ids
-            // run at the same time on one instance, one call may be sent with the other's id.
+            _client.Value = new HttpClient(_handler, false);
             Client.DefaultRequestHeaders.Remove("X-ApplicationId");
             Client.DefaultRequestHeaders.Add("X-ApplicationId", applicationId.ToString());
 
