@@ -7,7 +7,6 @@ using System;
 using System.Collections.Generic;
 using System.Net.Http;
 using System.Text;
-using System.Threading;
 using System.Threading.Tasks;
 
 namespace GALREVAN.AccountingGateway.Client
@@ -24,21 +23,7 @@ namespace GALREVAN.AccountingGateway.Client
         private readonly AccoutingGatewayServiceSettings _settings;
 
         /// <summary>
-        /// The one handler, and so the one connection pool, that every call of this instance sends
-        /// through.
-        /// </summary>
-        private readonly HttpMessageHandler _handler = new HttpClientHandler();
-
-        /// <summary>
-        /// The HttpClient of the call in progress, which BuildHttpClient gives each call, so calls
-        /// that run at the same time on this instance never share headers.
-        /// </summary>
-        private readonly AsyncLocal<HttpClient> _client = new AsyncLocal<HttpClient>();
-
-        private new HttpClient Client => _client.Value;
-
-        /// <summary>
-        /// The same settings object goes to the base class, and is kept here for
+        /// The same settings object goes to the base class, which owns Client, and is kept here for
         /// building URIs and headers.
         /// </summary>
         public AccountingGatewayClient(AccoutingGatewayServiceSettings fileManagementServiceSettings) : base(fileManagementServiceSettings)
@@ -327,11 +312,11 @@ namespace GALREVAN.AccountingGateway.Client
 
         #region Class build Http Client for API
         /// <summary>
-        /// Gives this call its own Client over the instance's handler, with this call's headers.
+        /// Gives this call its own Client from the base class, with this call's headers.
         /// </summary>
         private void BuildHttpClient(Guid applicationId, AccoutingGatewayServiceSettings settings)
         {
-            _client.Value = new HttpClient(_handler, false);
+            NewClient();
             Client.DefaultRequestHeaders.Remove("X-ApplicationId");
             Client.DefaultRequestHeaders.Add("X-ApplicationId", applicationId.ToString());
 
