@@ -26,9 +26,9 @@ namespace GALREVAN.AccountingGateway.Client
         /// The same settings object goes to the base class, which owns Client, and is kept here for
         /// building URIs and headers.
         /// </summary>
-        public AccountingGatewayClient(AccoutingGatewayServiceSettings fileManagementServiceSettings) : base(fileManagementServiceSettings)
+        public AccountingGatewayClient(AccoutingGatewayServiceSettings accountingGatewayServiceSettings) : base(accountingGatewayServiceSettings)
         {
-            _settings = fileManagementServiceSettings;
+            _settings = accountingGatewayServiceSettings;
         }
 
         #region Sale Order
